@@ -1,0 +1,18 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class pos : MonoBehaviour {
+	public float ck;
+	// Use this for initialization
+	public pos() {
+	}
+	public void Start () {
+		// Sets the spawn height from ck once; x and z keep their placed values.
+		float a = ck;
+		Vector3 temp = transform.position;
+		temp.y = a;
+		transform.position = temp;
+	
+	}
+}
