@@ -92,9 +92,7 @@ public class point_monitor : MonoBehaviour {
 			
 			
 			hit.collider.gameObject.SetActive(true);
-			// The renderer stays off after respawn here, unlike the other levels, which turn it
-			// back on or leave it as it was.
-			hit.collider.gameObject.renderer.enabled = false;
+			hit.collider.gameObject.renderer.enabled = true;
 			hit.collider.gameObject.renderer.material.color = new Color(1, 1, 1);
 		}
 		//level 2

@@ -38,6 +38,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             Time.time = 0;
             AudioListener.pause = false;
+            Input.Reset();
             quit = false;
             loading = null;
             pendingLevel = -1;

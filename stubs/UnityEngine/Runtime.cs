@@ -92,6 +92,13 @@ namespace UnityEngine
                 fingers[i] = fingers[i] with { phase = TouchPhase.Ended };
         }
 
+        internal static void Reset()
+        {
+            pressed.Clear();
+            fingers.Clear();
+            acceleration = Vector3.zero;
+        }
+
         internal static void EndFrame()
         {
             pressed.Clear();
