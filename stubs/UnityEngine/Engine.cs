@@ -32,7 +32,7 @@ namespace UnityEngine
             return lines;
         }
 
-        /// <summary>A fresh run of the player that starts in level n.</summary>
+        /// <summary>A fresh run of the player that starts in level n; its objects get OnLevelWasLoaded as after any load.</summary>
         public static void Start(int level)
         {
             Time.timeScale = 1;
@@ -42,7 +42,7 @@ namespace UnityEngine
             quit = false;
             loading = null;
             pendingLevel = -1;
-            Load(level, false);
+            Load(level);
         }
 
         public static GameObject Find(string name) => scene.Find(o => o.name == name && o.active && !o.destroyed);
@@ -69,7 +69,7 @@ namespace UnityEngine
                 destroying.Add(o);
         }
 
-        static void Load(int level, bool message)
+        static void Load(int level)
         {
             foreach (var o in scene)
             {
@@ -84,8 +84,7 @@ namespace UnityEngine
             scene.AddRange(levels(level));
             foreach (var o in scene.ToArray())
                 Awake(o);
-            if (message)
-                foreach (var o in scene.ToArray())
+            foreach (var o in scene.ToArray())
                     Send(o, "OnLevelWasLoaded", level);
         }
 
@@ -135,7 +134,7 @@ namespace UnityEngine
                 loading = framesLeft > 0 ? (operation, level, framesLeft - 1) : null;
                 if (framesLeft == 0)
                 {
-                    Load(level, true);
+                    Load(level);
                     operation.isDone = true;
                 }
             }
@@ -143,7 +142,7 @@ namespace UnityEngine
             {
                 int next = pendingLevel;
                 pendingLevel = -1;
-                Load(next, true);
+                Load(next);
             }
         }
 
