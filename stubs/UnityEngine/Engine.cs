@@ -85,7 +85,7 @@ namespace UnityEngine
             foreach (var o in scene.ToArray())
                 Awake(o);
             foreach (var o in scene.ToArray())
-                    Send(o, "OnLevelWasLoaded", level);
+                Send(o, "OnLevelWasLoaded", level);
         }
 
         /// <summary>One frame: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, then the frame's end.</summary>
