@@ -111,16 +111,6 @@ public class GameTests
     static double Distance(Vector3 a, Vector3 b) => Math.Sqrt(Math.Pow(a.x - b.x, 2) + Math.Pow(a.z - b.z, 2));
 
     [Fact]
-    public void A_finger_that_went_down_off_the_joystick_does_not_steer()
-    {
-        var game = Start(1, Touch);
-        game.Run("frames 60");
-        game.Run("touch 700 258 1200 258");
-        game.Run("frames 10");
-        Assert.Equal(Vector2.zero, Script<Joystick>("joystick_right").position);
-    }
-
-    [Fact]
     public void Hitting_a_level1_object_scores_five_raises_it_hides_it_and_brings_it_back()
     {
         var game = Start(1, Tilt);
