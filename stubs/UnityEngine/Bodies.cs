@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's bodies, colliders, renderers and effects: plain values, the
 // little motion that HOST.md lists, no physics beyond it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -53,7 +54,7 @@ namespace UnityEngine
         }
 
         public override string ToString() => $"renderer {(enabled ? "on" : "off")} {material.color}" +
-            string.Concat(System.Linq.Enumerable.Select(material.textures, t => $" {t.Key}={t.Value?.name}"));
+            string.Concat(material.textures.Select(t => $" {t.Key}={t.Value?.name}"));
     }
 
     public class Material : Object
