@@ -15,7 +15,6 @@ namespace UnityEngine
     public enum ScaleMode
     {
         StretchToFill,
-        ScaleAndCrop,
         ScaleToFit
     }
 
