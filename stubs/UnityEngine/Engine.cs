@@ -95,7 +95,7 @@ namespace UnityEngine
                 Time.timeSinceLevelLoad += Time.deltaTime;
             Time.time += Time.deltaTime;
             foreach (var c in Live())
-                if (!c.started)
+                if (!c.started && (c is not Behaviour b || b.enabled))
                 {
                     c.started = true;
                     Call(c, "Start");
