@@ -81,7 +81,7 @@ public class control_settings : MonoBehaviour {
 		// State 2 is the list opened from tilt, so its options are listed in reverse order.
 		if(touch_tilt_select==2){
 			if(GUI.Button(new Rect(Screen.width*2.2f/(4) ,Screen.height * 1.2f / 4,Screen.width * 0.7f/ 4, Screen.height * 0.6f/  8),"Tilt")){
-				touch_tilt_select =0;
+				touch_tilt_select =3;
 			}
 			if(GUI.Button(new Rect(Screen.width*2.2f/(4) , Screen.height * 1.5f / 4 ,Screen.width * 0.6f/ 4, Screen.height *  0.6f/  8),"Touch")){
 				PlayerPrefs.SetString("default_control","touch");

@@ -105,6 +105,9 @@ public class MenuTests
         settings.Run("click Tilt");
         Assert.Equal("tilt", PlayerPrefs.GetString("default_control"));
         settings.Run("click Tilt");
+        settings.Run("click Tilt");
+        Assert.True(Shows("Tilt") && !Shows("Touch"));
+        settings.Run("click Tilt");
         settings.Run("click Touch");
         Assert.Equal("touch", PlayerPrefs.GetString("default_control"));
         settings.Run("click Play");
