@@ -20,11 +20,10 @@ public class extraz_behaviour : MonoBehaviour {
   	 GameObject temp = (GameObject)Instantiate(crossing_effect,this.transform.position,Quaternion.identity);
   	 point_monitor.POINT = point_monitor.POINT + 100;
   	 size_tornado.SIZE = 106;
+     // The engine destroys the effect later: a wait here would stop with this destroyed object.
+     Destroy(temp, 0.5f);
      Destroy(this.gameObject);
-     // Wait and cleanup happen after Destroy(gameObject), while the coroutine still depends on
-     // this object.
-     yield return new WaitForSeconds(0.5f);
-     Destroy(temp);
+     yield break;
   }
     public virtual void Main(){}
 }

@@ -230,7 +230,7 @@ public class GameTests
         Assert.InRange(GUI_draw.SCALE, 50, 50.01f);
         Assert.False(Engine.Find("extra"));
         Assert.NotNull(Engine.Find("crossing(Clone)"));
-        game.Run("frames 120");
+        game.Run("frames 30");
         Assert.Null(Engine.Find("crossing(Clone)"));
     }
 

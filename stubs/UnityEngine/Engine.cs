@@ -12,6 +12,7 @@ namespace UnityEngine
         static readonly List<GameObject> scene = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Object> destroying = new List<Object>();
+        static readonly List<(Object obj, double at)> destroyLater = new List<(Object, double)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int frame, framesSinceLoad;
         internal static int pendingLevel = -1;
@@ -69,6 +70,13 @@ namespace UnityEngine
                 destroying.Add(o);
         }
 
+        /// <summary>Destroys o at the end of the frame in which t seconds of scaled time have passed.</summary>
+        internal static void Destroy(Object o, float t)
+        {
+            if (o)
+                destroyLater.Add((o, Time.time + t));
+        }
+
         static void Load(int level)
         {
             foreach (var o in scene)
@@ -78,6 +86,7 @@ namespace UnityEngine
             }
             scene.Clear();
             coroutines.Clear();
+            destroyLater.Clear();
             loadedLevel = level;
             Time.timeSinceLevelLoad = 0;
             framesSinceLoad = 0;
@@ -116,6 +125,11 @@ namespace UnityEngine
 
         static void EndFrame()
         {
+            foreach (var later in destroyLater.FindAll(d => Time.time >= d.at - 1e-6))
+            {
+                destroyLater.Remove(later);
+                Destroy(later.obj);
+            }
             foreach (var o in destroying)
             {
                 o.destroyed = true;

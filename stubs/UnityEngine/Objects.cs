@@ -25,6 +25,7 @@ namespace UnityEngine
         }
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
+        public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
     }
 
     public class GameObject : Object
