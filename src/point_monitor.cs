@@ -220,7 +220,7 @@ public class point_monitor : MonoBehaviour {
 			if(hit.collider.gameObject.name=="wtc_new")
 			{
 			GameObject big_dust  =(GameObject) Instantiate(one_wtc_destro, hit.collider.gameObject.transform.position, Quaternion.identity);
-				Destroy( big_dust);
+				Destroy( big_dust, 0.3f);
 			}
 			
 			
