@@ -377,9 +377,7 @@ public class point_monitor : MonoBehaviour {
 				POINT = 0;
 				TimeToScore = point;
 			}
-			// Adds the rounded elapsed time on every frame, so the total grows faster the longer
-			// the level runs.
-			TimeToScore = TimeToScore + (int)Mathf.RoundToInt(TIME);
+			TimeToScore = (int)Mathf.RoundToInt(TIME);
 		
 		}
 		else

@@ -15,6 +15,7 @@ public class GameTests
         var game = Start(1, Tilt);
         Assert.Contains("AndroidPlugIn.ShowFullAD", game.Run("frames 60"));
         Assert.True(Shows("POINT: 0") && Shows("TIME: 00:00:01") && Shows("meter_bg") && Shows("meter_1"));
+        Assert.Equal(1, point_monitor.TimeToScore);
         game.Run("click icon_pause");
         Assert.Equal(0, Time.timeScale);
         game.Run("click icon_play");
