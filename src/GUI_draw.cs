@@ -100,8 +100,10 @@ public class GUI_draw : MonoBehaviour
 		TIME_TO_SCORE_BOARD = output_timer;
 		
 		//-------- Game Start Pause --------//
-		if (play == true)
+		if (play == true) {
 			flag = true;
+			play = false;
+		}
 		// While flag is set the play icon is drawn and time is frozen every frame; clicking it
 		// sets pause, which clears flag below.
 		if (flag == status) {
