@@ -38,6 +38,7 @@ public class submit_score : MonoBehaviour {
             cancelPressed = GUI.Button(new Rect(240, 180, 80, 30), "Cancel");
             GUI.Label(new Rect(50, 250, 300, 30), msg);
             createAccountPressed = GUI.Button(new Rect(150, 300, 180, 30), "Create Account");
+            GUI.EndGroup();
         }
         if (msg == "Successfully Submitted!" || msg == "Successfully Updated!") Application.LoadLevel(5);
         if (pass != string.Empty && stringToEdit != string.Empty) if (msg == "\"success\"" || msg == "\"updated\"") Application.LoadLevel(5);
@@ -83,8 +84,8 @@ public class submit_score : MonoBehaviour {
                 window_open = false;
                 msg = string.Empty;
             }
+            GUI.EndGroup();
         }
-        GUI.EndGroup();
     }
     public virtual IEnumerator submit_web_service_call(object url) {
         object address = url;
