@@ -94,7 +94,7 @@ public class submit_score : MonoBehaviour {
         yield return www;
         if (www.error == null) {
             if (www.text.Equals("\"Registrationsuccess\"")) msg = "Registration successful!"; else if (www.text.Equals("\"HigherScore\"")) msg = "User already have a higher score!"; else if (www.text.Equals("\"loginFailed\"")) msg = "Username or Password incorrect"; else if (www.text.Equals("\"success\"")) msg = "Successfully Submitted!"; else if (www.text.Equals("\"updated\"")) msg = "Successfully Updated!";
-        } else msg = www.text;
+        } else msg = www.error;
     }
     public virtual void Main() {}
 }
@@ -200,7 +200,7 @@ public class submit_score_corrected : MonoBehaviour {
                 msg = "Successfully Updated!";
                 if (PlayerPrefs.GetInt("adRemove") == 0) AndroidPlugIn.Instance.ShowFullAD();
             } else if (www.text.Equals("\"AlreadyRegistered\"")) msg = "Already Registered!";
-        } else msg = www.text;
+        } else msg = www.error;
     }
     public virtual void changeFont() {
         if (Screen.width <= 320) {
