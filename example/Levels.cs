@@ -112,7 +112,7 @@ public static class Levels
         hud.Add<GUI_draw>();
         hud.Add<GUI_OnPause>();
         hud.Add<winner>();
-        hud.Add<j>();
+        hud.Add<game_starter>();
 
         var pede = Thing("pede", "level1", 100);
         pede.Add<rotateObject>(r => r.enabled = false);

@@ -287,7 +287,7 @@ public class GameTests
         game.Run("hit car");
         game.Run("frames 20");
         Assert.NotEqual(0, Engine.Find("car").transform.eulerAngles.y);
-        Script<j>("hud").start_thegame();
+        Script<game_starter>("hud").start_thegame();
         Assert.True(winner.GAME_START);
         game.Run("frames 1");
         Assert.False(winner.GAME_START);

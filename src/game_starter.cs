@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class j : MonoBehaviour {
+public class game_starter : MonoBehaviour {
 	  /// <summary>
 	  /// Sets the shared start flag on winner. It is meant to be called from a UI event or message.
 	  /// </summary>
