@@ -60,7 +60,6 @@ public class GUI_draw : MonoBehaviour
 
 	public void OnGUI ()
 	{
-		bool status = true;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GUI.skin = play_skin;
 
@@ -106,7 +105,7 @@ public class GUI_draw : MonoBehaviour
 		}
 		// While flag is set the play icon is drawn and time is frozen every frame; clicking it
 		// sets pause, which clears flag below.
-		if (flag == status) {
+		if (flag) {
 
 			pause = GUI.Button (new Rect (Screen.width * 0.018f, Screen.height * 0.1f, Screen.width * 0.075f, Screen.width * 0.075f), new GUIContent (icon_play));
 
@@ -163,8 +162,7 @@ public class GUI_draw : MonoBehaviour
 	/// </summary>
 	public void scaling ()
 	{
-		bool status = true;
-		if (UP == status) {
+		if (UP) {
 			// A growth step that would pass meter_height is dropped whole rather than clamped, and
 			// the request is still cleared.
 			if (SCALE  + OFFSET  <= meter_height) {
@@ -176,7 +174,7 @@ public class GUI_draw : MonoBehaviour
 				
 			}
 		}
-		if (DOWN == status) {
+		if (DOWN) {
 			SCALE = SCALE - OFFSET;
 			DOWN = false;
 		}

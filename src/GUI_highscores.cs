@@ -30,7 +30,6 @@ public class GUI_highscores : MonoBehaviour
 
 	public void OnGUI ()
 	{
-		bool status = true;
 		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), back_ground);
 		GUI.DrawTexture (new Rect (Screen.width * 0.35f, Screen.height * 0.85f, Screen.width * 0.35f, Screen.height * 0.1f), tornado_name);
 		//============ Begin the our main Group =======================//
@@ -40,7 +39,7 @@ public class GUI_highscores : MonoBehaviour
 		//------ Our background box -------//
 		GUI.Box (new Rect (0, 0, Screen.width * 0.45f, Screen.height * 0.7f), string.Empty);
 		//-------Making Server Error if website not respond -----//
-		if (error_flag == status)
+		if (error_flag)
 			GUI.Label (new Rect (120, 90, 300, 80), "Network Error!");
 		GUI.skin = styleHeading;
 		changeFont ();

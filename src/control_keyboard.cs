@@ -79,7 +79,6 @@ public class control_keyboard : MonoBehaviour {
         return 0;
     }
 	public virtual void OnGUI() {
-		System.Boolean back=true;
 		Rect left = new Rect(Screen.width * 6.25f /10, Screen.height * 6.5f /10, (Screen.width /8), (Screen.width /8));
 		Rect right = new Rect(Screen.width * 8.8f / 10, Screen.height * 6.5f /10, (Screen.width /8), (Screen.width /8));
 		Rect up = new Rect(Screen.width * 7.5f  /10, Screen.height * 5 /10, (Screen.width /8), (Screen.width /8));
@@ -101,7 +100,7 @@ public class control_keyboard : MonoBehaviour {
 			}
 			// Backward only for y in (-1, -0.8) and only while back_ward_move_flag is true; Start
 			// sets it false.
-			if(Input.acceleration.y < -.8f && Input.acceleration.y > -1 && back_ward_move_flag == back){
+			if(Input.acceleration.y < -.8f && Input.acceleration.y > -1 && back_ward_move_flag){
 				axisV = -1;
 			}
 		}

@@ -26,8 +26,6 @@ public class size_reduce : MonoBehaviour {
 	
 	public void Update () 
 	{
-		bool flag = new bool();
-		flag = true;
 		controller = (CharacterController)GetComponent(typeof(CharacterController));
 		if(!GUI_draw.PAUSE)
 		{
@@ -42,7 +40,7 @@ public class size_reduce : MonoBehaviour {
 			StartCoroutine_Auto(reduce());
 		}
 		}
-		if (ZERO_SIZE == flag)
+		if (ZERO_SIZE)
 		{
 			print ("call from size reduce script======================");
 		}

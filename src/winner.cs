@@ -7,13 +7,12 @@ public class winner : MonoBehaviour {
     public static bool THE_END = false , GAME_START = false;
 
     public virtual void Update (){
-    var flag_true = true;
-    if (GAME_START == flag_true)
+    if (GAME_START)
     {
     GAME_START = false;
     }
         // The ZERO_SIZE flag is cleared every frame, so it has to be set again before each check.
-        if (size_reduce.ZERO_SIZE == flag_true)
+        if (size_reduce.ZERO_SIZE)
         {
         THE_END = true;
         size_reduce.REDUCE_SIZE_ON = 0;
