@@ -67,9 +67,7 @@ public class AdManager : MonoBehaviour
         {
             // destroyAds runs only while AD_REMOVED holds the int 0; storing 1 keeps it from
             // repeating on every OnGUI pass.
-            var flag = AD_REMOVED;
-            var num = 0;
-            if (flag == null ? (object) num == null : flag.Equals(num))
+            if (AD_REMOVED != null && AD_REMOVED.Equals(0))
             {
                 AndroidPlugIn.Instance.destroyAds();
                 Debug.Log("Ad removed by tornado trouble");

@@ -197,8 +197,8 @@ public class GUI_Score_card : MonoBehaviour {
    
   }
 
-  public virtual string choose_quote(object val) { 
-  switch (val as int?) {
+  public virtual string choose_quote(int val) { 
+  switch (val) {
     case 1: return "Stay alive as long as you can";
     case 2: return "You need full power to sink a ship";
     case 3: return "Tilt your phone harder to rotate faster";

@@ -142,14 +142,14 @@ public class GUI_highscores : MonoBehaviour
 			jsonString.Replace (",{", string.Empty);		
 			// Splitting on '}' leaves short fragments such as "," between records; the length
 			// check below skips them.
-			string[] userScore = jsonString.Split ("}" [0]);
+			string[] userScore = jsonString.Split ('}');
 		
 			//------Get data from array for the UI display - Final --------//
 		
 			int i, j;
 			for (i = 0; i < userScore.Length; i++) {
 				if (userScore [i].Length > 2) {
-					string[] myArr = userScore [i].Split ("," [0]);
+					string[] myArr = userScore [i].Split (',');
 					for (j = 0; j < myArr.Length; j++) {
 					
 						// Empty pieces from leading commas are skipped so arr keeps strict

@@ -79,10 +79,6 @@ public class control_keyboard : MonoBehaviour {
         return 0;
     }
 	public virtual void OnGUI() {
-		Rect left = new Rect(Screen.width * 6.25f /10, Screen.height * 6.5f /10, (Screen.width /8), (Screen.width /8));
-		Rect right = new Rect(Screen.width * 8.8f / 10, Screen.height * 6.5f /10, (Screen.width /8), (Screen.width /8));
-		Rect up = new Rect(Screen.width * 7.5f  /10, Screen.height * 5 /10, (Screen.width /8), (Screen.width /8));
-		Rect down = new Rect(Screen.width * 7.5f  /10, Screen.height * 8 /10, (Screen.width /8), (Screen.width /8));
 
 		// Both axes are reset on every OnGUI pass, so input only lasts while it is held.
 		axisV = axisH = 0;

@@ -33,7 +33,7 @@ public class submit_score : MonoBehaviour {
             GUI.Label(new Rect(50, 120, 100, 30), "e-mail");
             stringToEdit = GUI.TextField(new Rect(150, 120, 200, 20), stringToEdit, 35);
             GUI.Label(new Rect(50, 150, 100, 30), "Passowrd");
-            pass = GUI.PasswordField(new Rect(150, 150, 200, 20), pass, "*"[0], 35);
+            pass = GUI.PasswordField(new Rect(150, 150, 200, 20), pass, '*', 35);
             submitPressed = GUI.Button(new Rect(150, 180, 80, 30), "Submit");
             cancelPressed = GUI.Button(new Rect(240, 180, 80, 30), "Cancel");
             GUI.Label(new Rect(50, 250, 300, 30), msg);
@@ -67,7 +67,7 @@ public class submit_score : MonoBehaviour {
             GUI.Label(new Rect(50, 120, 100, 30), "e-mail");
             stringToEdit = GUI.TextField(new Rect(150, 120, 200, 25), stringToEdit, 35);
             GUI.Label(new Rect(50, 150, 100, 30), "Passowrd");
-            pass = GUI.PasswordField(new Rect(150, 150, 200, 25), pass, "*"[0], 35);
+            pass = GUI.PasswordField(new Rect(150, 150, 200, 25), pass, '*', 35);
             registerPressed = GUI.Button(new Rect(150, 180, 90, 30), "Register");
             registerCancelPressed = GUI.Button(new Rect(250, 180, 80, 30), "Cancel");
             GUI.Label(new Rect(50, 250, 300, 30), msg);
@@ -87,10 +87,8 @@ public class submit_score : MonoBehaviour {
             GUI.EndGroup();
         }
     }
-    public virtual IEnumerator submit_web_service_call(object url) {
-        object address = url;
-        if (!(address is string)) address = System.Convert.ChangeType(address, typeof(string));
-        WWW www = new WWW((string) address);
+    public virtual IEnumerator submit_web_service_call(string url) {
+        WWW www = new WWW(url);
         yield return www;
         if (www.error == null) {
             if (www.text.Equals("\"Registrationsuccess\"")) msg = "Registration successful!"; else if (www.text.Equals("\"HigherScore\"")) msg = "User already have a higher score!"; else if (www.text.Equals("\"loginFailed\"")) msg = "Username or Password incorrect"; else if (www.text.Equals("\"success\"")) msg = "Successfully Submitted!"; else if (www.text.Equals("\"updated\"")) msg = "Successfully Updated!";
@@ -133,7 +131,7 @@ public class submit_score_corrected : MonoBehaviour {
             GUI.Label(new Rect((Screen.width * 0.37f), (Screen.height * 0.28f), (Screen.width * 0.1f), (Screen.height * 0.1f)), "E-mail");
             stringToEdit = GUI.TextField(new Rect((Screen.width * 0.52f), (Screen.height * 0.275f), (Screen.width * 0.21f), (Screen.height * 0.06f)), stringToEdit, 35);
             GUI.Label(new Rect((Screen.width * 0.37f), (Screen.height * 0.39f), (Screen.width * 0.2f), (Screen.height * 0.2f)), "Passowrd");
-            pass = GUI.PasswordField(new Rect((Screen.width * 0.52f), (Screen.height * 0.375f), (Screen.width * 0.21f), (Screen.height * 0.06f)), pass, "*"[0], 35);
+            pass = GUI.PasswordField(new Rect((Screen.width * 0.52f), (Screen.height * 0.375f), (Screen.width * 0.21f), (Screen.height * 0.06f)), pass, '*', 35);
             submitPressed = GUI.Button(new Rect((Screen.width * 0.52f), (Screen.height * 0.47f), (Screen.width * 0.095f), (Screen.height * 0.06f)), "SUBMIT");
             cancelPressed = GUI.Button(new Rect((Screen.width * 0.63f), (Screen.height * 0.47f), (Screen.width * 0.095f), (Screen.height * 0.06f)), "CANCEL");
             GUI.Label(new Rect((Screen.width * 0.37f), (Screen.height * 0.56f), (Screen.width * 1), (Screen.height * 1)), msg);
@@ -154,7 +152,7 @@ public class submit_score_corrected : MonoBehaviour {
         }
         bool registerPressed = false;
         bool registerCancelPressed = false;
-        bool continuePressed = new bool();
+        bool continuePressed = false;
         if (window_open == true) {
             GUI.skin = style_reg_user;
             changeFont();
@@ -165,7 +163,7 @@ public class submit_score_corrected : MonoBehaviour {
             GUI.Label(new Rect((Screen.width * 0.33f), (Screen.height * 0.41f), (Screen.width * 0.2f), (Screen.height * 0.2f)), "e-mail");
             stringToEdit = GUI.TextField(new Rect((Screen.width * 0.5f), (Screen.height * 0.4f), (Screen.width * 0.265f), (Screen.height * 0.06f)), stringToEdit, 35);
             GUI.Label(new Rect((Screen.width * 0.33f), (Screen.height * 0.52f), (Screen.width * 0.2f), (Screen.height * 0.2f)), "Passowrd");
-            pass = GUI.PasswordField(new Rect((Screen.width * 0.5f), (Screen.height * 0.51f), (Screen.width * 0.265f), (Screen.height * 0.06f)), pass, "*"[0], 35);
+            pass = GUI.PasswordField(new Rect((Screen.width * 0.5f), (Screen.height * 0.51f), (Screen.width * 0.265f), (Screen.height * 0.06f)), pass, '*', 35);
             registerPressed = GUI.Button(new Rect((Screen.width * 0.49f), (Screen.height * 0.6f), (Screen.width * 0.14f), (Screen.height * 0.07f)), "REGISTER");
             registerCancelPressed = GUI.Button(new Rect((Screen.width * 0.64f), (Screen.height * 0.6f), (Screen.width * 0.14f), (Screen.height * 0.07f)), "CANCEL");
             GUI.Label(new Rect((Screen.width * 0.37f), (Screen.height * 0.67f), (Screen.width * 1), (Screen.height * 1)), msg);
@@ -184,10 +182,8 @@ public class submit_score_corrected : MonoBehaviour {
             }
         }
     }
-    public virtual IEnumerator submit_web_service_call(object url) {
-        object address = url;
-        if (!(address is string)) address = System.Convert.ChangeType(address, typeof(string));
-        WWW www = new WWW((string) address);
+    public virtual IEnumerator submit_web_service_call(string url) {
+        WWW www = new WWW(url);
         yield return www;
         if (www.error == null) {
             if (www.text.Equals("\"Registrationsuccess\"")) msg = "Registration successful!"; else if (www.text.Equals("\"HigherScore\"")) {

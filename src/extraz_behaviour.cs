@@ -6,9 +6,8 @@ public class extraz_behaviour : MonoBehaviour {
 	
 	public GameObject crossing_effect ;
   public virtual void Start() {
-  	  System.Int32 Yaxis = 13;
   	  Vector3 position = this.transform.position;
-  	  position.y = Yaxis;
+  	  position.y = 13;
   	  this.transform.position = position;
 	}
 

@@ -8,10 +8,10 @@ public class point_monitor : MonoBehaviour {
 	/// Statics are shared by every instance and outlive scene reloads. Update zeroes POINT only
 	/// when the level time reads exactly zero.
 	/// </summary>
-	public static int POINT = new int();
+	public static int POINT;
 	public static int LEVEL = 1;
-	public static float TIME = new float();
-	public static int TimeToScore = new int();
+	public static float TIME;
+	public static int TimeToScore;
 	
 	public GameObject heart_prefab;
 	public GameObject speedup_prefab;
@@ -49,7 +49,6 @@ public class point_monitor : MonoBehaviour {
 			// Points go into point_flag first; Update moves them into POINT on its next frame.
 			point_flag += 5;
 			size_tornado.SIZE = 1;
-			Color startColor = hit.collider.gameObject.renderer.material.color;
 			hit.collider.gameObject.renderer.material.color = new Color(1,0,0);
 			yield return new WaitForSeconds(0.3f);
 			
@@ -101,7 +100,6 @@ public class point_monitor : MonoBehaviour {
 			Debug.Log("======from game=== collision====");
 			float prePosition = hit.collider.transform.position.y;
 			Quaternion preRotation = hit.collider.transform.rotation;
-			Color startColor = hit.collider.gameObject.renderer.material.color;
 			
 			hit.collider.gameObject.renderer.material.color = new Color(1,.47f,0);
 			
@@ -147,13 +145,12 @@ public class point_monitor : MonoBehaviour {
 		{	
 			float prePosition = hit.collider.gameObject.transform.position.y;
 			Quaternion preRotation = hit.collider.gameObject.transform.rotation;	
-			Color startColor = hit.collider.gameObject.renderer.material.color;
 			
 			hit.collider.gameObject.renderer.material.color = new Color (1f, 0.92f, 0.016f);
 			// The named jet gets an explosion; every other level3 object sinks 5 units instead.
 			if(hit.collider.gameObject.name == "Jumbojet 3") //for Jumbojet 3
 			{
-				GameObject explotion  =(GameObject) Instantiate(plane_explotion, hit.collider.gameObject.transform.position, Quaternion.identity);
+				Instantiate(plane_explotion, hit.collider.gameObject.transform.position, Quaternion.identity);
 			}
 			else
 			{
@@ -211,7 +208,6 @@ public class point_monitor : MonoBehaviour {
 			
 			float prePosition = hit.collider.gameObject.transform.position.y;
 			Quaternion preRotation = hit.collider.gameObject.transform.rotation;	
-			Color startColor = hit.collider.gameObject.renderer.material.color;
 
 
 			hit.collider.gameObject.renderer.material.color = new Color(0f, 1f, 0f);
@@ -365,7 +361,6 @@ public class point_monitor : MonoBehaviour {
 	
 	public void Update()
 	{
-		int point = 0;
 		
 		// Time-based scoring runs only while unpaused and no hit points are pending; otherwise the
 		// pending points are moved into POINT and cleared.
@@ -375,9 +370,9 @@ public class point_monitor : MonoBehaviour {
 			if(TIME == 0)
 			{
 				POINT = 0;
-				TimeToScore = point;
+				TimeToScore = 0;
 			}
-			TimeToScore = (int)Mathf.RoundToInt(TIME);
+			TimeToScore = Mathf.RoundToInt(TIME);
 		
 		}
 		else

@@ -9,9 +9,8 @@ public class pos : MonoBehaviour {
 	}
 	public void Start () {
 		// Sets the spawn height from ck once; x and z keep their placed values.
-		float a = ck;
 		Vector3 temp = transform.position;
-		temp.y = a;
+		temp.y = ck;
 		transform.position = temp;
 	
 	}

@@ -9,7 +9,7 @@ public class size_reduce : MonoBehaviour {
 	public GameObject @base;
 	public static bool ZERO_SIZE = false;
 	public int count;
-	public static int REDUCE_SIZE_ON = new int();
+	public static int REDUCE_SIZE_ON;
 	public int killer_wave;
 	
 	public System.Collections.IEnumerator killer_wave_function()
