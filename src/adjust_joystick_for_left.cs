@@ -26,10 +26,10 @@ public class adjust_joystick_for_left : MonoBehaviour {
 	public virtual void OnGUI() {
 		if(Screen.width/5 < 200){
 			gui.pixelInset = new Rect(Screen.width * 0.5f /4, Screen.height * 1 / 5, Screen.width / 6, Screen.width /6);
-			Rect  y;
-			y = gui.pixelInset;
-			y.x= Screen.width/8;
-			gui.pixelInset = y;
+			Rect  x_pos;
+			x_pos = gui.pixelInset;
+			x_pos.x= Screen.width/8;
+			gui.pixelInset = x_pos;
 			Rect  y_pos;
 			y_pos = gui.pixelInset;
 			y_pos.y= Screen.width/12;
@@ -37,10 +37,10 @@ public class adjust_joystick_for_left : MonoBehaviour {
 		}
 		else{
 			gui.pixelInset = new Rect(Screen.width * 0.5f /4, Screen.height * 1 / 5, Screen.width / 8, Screen.width /8);
-			Rect x;
-			x = gui.pixelInset;
-			x.x= Screen.width/8;
-			gui.pixelInset = x;
+			Rect x_pos;
+			x_pos = gui.pixelInset;
+			x_pos.x= Screen.width/8;
+			gui.pixelInset = x_pos;
 			Rect y_pos;
 			y_pos = gui.pixelInset;
 			y_pos.y= Screen.width/12;

@@ -24,10 +24,10 @@ public class adjust_joystick_right : MonoBehaviour {
 			// The x set here is overwritten with a negative offset: -width/4 on narrow screens,
 			// -width/5 otherwise.
 			gui.pixelInset = new Rect(Screen.width * 3 /4, Screen.height * 1 / 5, Screen.width / 6, Screen.width /6);
-			Rect  y;
-			y = gui.pixelInset;
-			y.x= -Screen.width/4;
-			gui.pixelInset = y;
+			Rect  x_pos;
+			x_pos = gui.pixelInset;
+			x_pos.x= -Screen.width/4;
+			gui.pixelInset = x_pos;
 			Rect  y_pos;
 			y_pos = gui.pixelInset;
 			y_pos.y= Screen.width/12;
@@ -35,10 +35,10 @@ public class adjust_joystick_right : MonoBehaviour {
 		}
 		else{
 			gui.pixelInset = new Rect(Screen.width * 3 / 4, Screen.height * 1 / 5, Screen.width / 8, Screen.width /8);
-			Rect x;
-			x = gui.pixelInset;
-			x.x= -Screen.width/5;
-			gui.pixelInset = x;
+			Rect x_pos;
+			x_pos = gui.pixelInset;
+			x_pos.x= -Screen.width/5;
+			gui.pixelInset = x_pos;
 			Rect y_pos;
 			y_pos = gui.pixelInset;
 			y_pos.y= Screen.width/12;

@@ -24,15 +24,13 @@ public class outter_left : MonoBehaviour {
 			// Rect last.
 			gui.pixelInset = new Rect(Screen.width*3/4,Screen.height*1/5,Screen.width/4,Screen.width/4);
 			
-			float tempx = Screen.width * 0.65f/8;
-			Rect tempz = gui.pixelInset;
-			tempz.x =tempx;
-			gui.pixelInset = tempz;
+			Rect x_pos = gui.pixelInset;
+			x_pos.x = Screen.width * 0.65f/8;
+			gui.pixelInset = x_pos;
 
-			float tempx1 = Screen.width * 0.55f/13;
-			Rect temp1z = gui.pixelInset;
-			temp1z.y =tempx1;
-			gui.pixelInset = temp1z;
+			Rect y_pos = gui.pixelInset;
+			y_pos.y = Screen.width * 0.55f/13;
+			gui.pixelInset = y_pos;
 			print ("outter_right <200 "+ gui.pixelInset.y);
 			
 		}
@@ -40,15 +38,13 @@ public class outter_left : MonoBehaviour {
 		{
 			gui.pixelInset = new Rect(Screen.width*3/4,Screen.height*1/5,Screen.width/5,Screen.width/5);
 			
-			float tempx = Screen.width * 0.7f/8;
-			Rect tempz = gui.pixelInset;
-			tempz.x =tempx;
-			gui.pixelInset = tempz;
+			Rect x_pos = gui.pixelInset;
+			x_pos.x = Screen.width * 0.7f/8;
+			gui.pixelInset = x_pos;
 
-			float tempx1 = Screen.width * 0.55f/12;
-			Rect temp1z = gui.pixelInset;
-			temp1z.y =tempx1;
-			gui.pixelInset = temp1z;
+			Rect y_pos = gui.pixelInset;
+			y_pos.y = Screen.width * 0.55f/12;
+			gui.pixelInset = y_pos;
 			print ("outter_right >200 "+ gui.pixelInset.y);
 				
 		}

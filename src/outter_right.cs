@@ -22,30 +22,26 @@ public class outter_right : MonoBehaviour {
 			
 			// A negative x puts the inset left of the texture's anchor. At 800 pixels wide this is
 			// -235.
-			float tempx = -Screen.width * 1.175f/4;
-			Rect tempz = gui.pixelInset;
-			tempz.x =tempx;
-			gui.pixelInset = tempz;
+			Rect x_pos = gui.pixelInset;
+			x_pos.x = -Screen.width * 1.175f/4;
+			gui.pixelInset = x_pos;
 
-			float tempx1 = Screen.width * 0.55f/13;
-			Rect temp1z = gui.pixelInset;
-			temp1z.y =tempx1;
-			gui.pixelInset = temp1z;
+			Rect y_pos = gui.pixelInset;
+			y_pos.y = Screen.width * 0.55f/13;
+			gui.pixelInset = y_pos;
 			
 		}
 		else
 		{
 			gui.pixelInset = new Rect(Screen.width*3/4,Screen.height*1/5,Screen.width/5,Screen.width/5);
 			
-			float tempx = -Screen.width * 1.43f/6;
-			Rect tempz = gui.pixelInset;
-			tempz.x =tempx;
-			gui.pixelInset = tempz;
+			Rect x_pos = gui.pixelInset;
+			x_pos.x = -Screen.width * 1.43f/6;
+			gui.pixelInset = x_pos;
 
-			float tempx1 = Screen.width * 0.55f/12;
-			Rect temp1z = gui.pixelInset;
-			temp1z.y =tempx1;
-			gui.pixelInset = temp1z;
+			Rect y_pos = gui.pixelInset;
+			y_pos.y = Screen.width * 0.55f/12;
+			gui.pixelInset = y_pos;
 				
 		}
 		

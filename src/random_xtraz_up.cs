@@ -34,8 +34,8 @@ public class random_xtraz_up : MonoBehaviour {
 		// spawning ends.
 		if(life>2 && life<3)
 		{
-			Vector3 temp_tree = new Vector3(UnityEngine.Random.Range(116.1459f,1762.073f), 0f, UnityEngine.Random.Range(-571.9163f,1093.79f));
-			Instantiate( building,  temp_tree , building.transform.rotation );
+			Vector3 temp_building = new Vector3(UnityEngine.Random.Range(116.1459f,1762.073f), 0f, UnityEngine.Random.Range(-571.9163f,1093.79f));
+			Instantiate( building,  temp_building , building.transform.rotation );
 			count ++;
 			life = life + Time.deltaTime;
 		}
